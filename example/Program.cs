@@ -20,13 +20,16 @@ Console.WriteLine("store link " + game.getLinkStore() + ", ad ids " + game.getId
 AdsManager ads = AdsManager.createIstance(game);
 ads.createBanner(AdSize.Banner, AdPosition.Bottom);
 ads.requestBanner();
+Engine.runFrame(0);
 ads.showBanner();
 ads.hideBanner();
 
 ads.createRewarded(0);
 ads.requestRewarded();
+Engine.runFrame(0);
 ads.showRewarded(() => Console.WriteLine("rewarded: reward given"), () => Console.WriteLine("rewarded: failed"),
     () => Console.WriteLine("rewarded: closed"));
+Engine.runFrame(0);
 Console.WriteLine("rewarded " + ads.isRewarded() + ", next video loaded " + ads.isLoadedRewarded());
 
 ads.createInterstitial(30);

@@ -16,10 +16,11 @@ public class AdsManager {
 
     /// <summary>
     /// The same events objects go to every recreated ad, so callbacks set on them carry over to the
-    /// new ad.
+    /// new ad. They are static like the ads, so a later manager sets the callbacks of the ads that an
+    /// earlier one created.
     /// </summary>
-    AdsEvents _rewardedEvents = new AdsEvents();
-    AdsEvents _interstitialEvents = new AdsEvents();
+    static AdsEvents _rewardedEvents = new AdsEvents();
+    static AdsEvents _interstitialEvents = new AdsEvents();
 
     public AdsManager(AppBase app) {
         this.app = app;

@@ -1,7 +1,9 @@
 // Stand-in for the Google Mobile Ads SDK (GoogleMobileAds.Api): not the ad service, and no network.
-// A load with a null or empty ad unit id fails, any other id loads the ad at once. Each ad played
-// and each banner shown or hidden is written as one console line, this stand-in's screen.
+// A load ends on the next frame: with a null or empty ad unit id it fails, with any other it loads
+// the ad. Each ad played and each banner shown or hidden is written as one console line, this
+// stand-in's screen.
 using System;
+using UnityEngine;
 
 namespace GoogleMobileAds.Api {
     public class AdRequest {
@@ -37,15 +39,20 @@ namespace GoogleMobileAds.Api {
     /// What every ad here shares: it loads for an ad unit id, or fails to.
     /// </summary>
     public abstract class Ad {
+        public event EventHandler<EventArgs> OnAdLoaded;
         public event EventHandler<AdFailedToLoadEventArgs> OnAdFailedToLoad;
 
         protected string loadedId;
 
         protected void load(string adUnitId) {
-            loadedId = string.IsNullOrEmpty(adUnitId) ? null : adUnitId;
-            if (loadedId == null) {
-                OnAdFailedToLoad?.Invoke(this, new AdFailedToLoadEventArgs());
-            }
+            Engine.nextFrame.Add(() => {
+                loadedId = string.IsNullOrEmpty(adUnitId) ? null : adUnitId;
+                if (loadedId == null) {
+                    OnAdFailedToLoad?.Invoke(this, new AdFailedToLoadEventArgs());
+                } else {
+                    OnAdLoaded?.Invoke(this, EventArgs.Empty);
+                }
+            });
         }
 
         public bool IsLoaded() {

@@ -1,6 +1,7 @@
 // Stand-in for the Unity engine (UnityEngine): not the engine, just enough of it for these scripts
 // to run. GameObjects send their components' messages, Engine.runFrame plays one frame of the
-// engine's loop, and PlayerPrefs keeps its ints in a text file in the working directory.
+// engine's loop, the app runs on Android unless a test sets another platform, and PlayerPrefs keeps
+// its ints in a text file in the working directory.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -86,11 +87,30 @@ namespace UnityEngine {
     /// Stand-in only: the engine's loop, run one frame at a time.
     /// </summary>
     public static class Engine {
+        /// <summary>
+        /// What a stand-in SDK finishes on the next frame, such as an ad's load.
+        /// </summary>
+        internal static List<Action> nextFrame = new List<Action>();
+
         public static void runFrame(float deltaTime) {
             Time.deltaTime = deltaTime;
             Time.time += deltaTime;
+            Action[] work = nextFrame.ToArray();
+            nextFrame.Clear();
+            foreach (Action action in work) {
+                action();
+            }
             GameObject.update();
         }
+    }
+
+    public enum RuntimePlatform { Android, IPhonePlayer }
+
+    public static class Application {
+        /// <summary>
+        /// Android unless a test sets it.
+        /// </summary>
+        public static RuntimePlatform platform { get; set; } = RuntimePlatform.Android;
     }
 
     public static class Time {

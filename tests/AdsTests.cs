@@ -36,11 +36,18 @@ public class AdsTests {
     }
 
     [Fact]
-    public void idsAndStoreLinkGiveTheAndroidValue() {
+    public void idsAndStoreLinkFollowThePlatform() {
         Game app = game("rewarded-android");
         app.setLinkStore("play-store-link", "app-store-link");
         Assert.Equal(new[] { "play-store-link", "banner-android", "interstitial-android", "rewarded-android" },
             new[] { app.getLinkStore(), app.getId_banner(), app.getId_interstital(), app.getId_rewarded() });
+        Application.platform = RuntimePlatform.IPhonePlayer;
+        try {
+            Assert.Equal(new[] { "app-store-link", "banner-ios", "interstitial-ios", "rewarded-ios" },
+                new[] { app.getLinkStore(), app.getId_banner(), app.getId_interstital(), app.getId_rewarded() });
+        } finally {
+            Application.platform = RuntimePlatform.Android;
+        }
     }
 
     [Fact]
@@ -48,32 +55,42 @@ public class AdsTests {
         AdsManager ads = AdsManager.createIstance(game("rewarded-android"));
         ads.createBanner(AdSize.Banner, AdPosition.Bottom);
         ads.requestBanner();
+        Engine.runFrame(0);
         Assert.Equal(new[] { "banner shown: banner-android Banner at Bottom", "banner hidden: banner-android" },
             screen(() => { ads.showBanner(); ads.hideBanner(); }));
     }
 
     [Fact]
     public void rewardedVideoPlaysAndRewardsOrFailsToLoad() {
-        // No video is loaded yet and the id is empty: the load fails and nothing plays.
+        // The id is empty: the load fails and nothing plays.
         List<string> failing = new List<string>();
         AdsManager ads = AdsManager.createIstance(game(""));
         ads.createRewarded(0);
-        Assert.Empty(screen(() => ads.showRewarded(() => failing.Add("rewarded"), () => failing.Add("failed"), () => failing.Add("closed"))));
+        Assert.Empty(screen(() => {
+            ads.showRewarded(() => failing.Add("rewarded"), () => failing.Add("failed"), () => failing.Add("closed"));
+            Engine.runFrame(0);
+        }));
         Assert.Equal(new[] { "failed" }, failing);
         Assert.False(ads.isRewarded());
 
-        // The video above still listens to the shared video ad and fails its own reloads, so no
-        // onFailed is given here.
+        // A video shown before it is loaded plays once it loads, and the video above no longer listens.
         List<string> calls = new List<string>();
         ads = AdsManager.createIstance(game("rewarded-android"));
         ads.createRewarded(0);
-        ads.requestRewarded();
-        Assert.True(ads.isLoadedRewarded());
-        Assert.Equal(new[] { "RewardBasedVideoAd played: rewarded-android" },
-            screen(() => ads.showRewarded(() => calls.Add("rewarded"), null, () => calls.Add("closed"))));
+        Assert.Equal(new[] { "RewardBasedVideoAd played: rewarded-android" }, screen(() => {
+            ads.showRewarded(() => calls.Add("rewarded"), () => calls.Add("failed"), () => calls.Add("closed"));
+            Engine.runFrame(0);
+        }));
         Assert.Equal(new[] { "rewarded", "closed" }, calls);
+        Assert.Equal(new[] { "failed" }, failing);
         Assert.True(ads.isRewarded());
+        Engine.runFrame(0);
         Assert.True(ads.isLoadedRewarded());
+
+        // A new manager shows the video that the last one created, with its own callbacks.
+        List<string> later = new List<string>();
+        AdsManager.createIstance(game("rewarded-android")).showRewarded(() => later.Add("rewarded"), null, () => later.Add("closed"));
+        Assert.Equal(new[] { "rewarded", "closed" }, later);
     }
 
     [Fact]

@@ -9,16 +9,37 @@ namespace Ads {
         /// </summary>
         bool _rewarededCompleted = false;
 
+        /// <summary>
+        /// Set when show() finds no video loaded, so the video plays once it loads.
+        /// </summary>
+        bool _showWhenLoaded = false;
+
         RewardBasedVideoAd rewardBasedVideo = null;
 
         /// <summary>
-        /// Binds to the shared RewardBasedVideoAd instance. Leaving the application is handled as a
-        /// close, so it also notifies and reloads.
+        /// The one AdRewarded that listens to the shared video ad.
+        /// </summary>
+        static AdRewarded bound = null;
+
+        /// <summary>
+        /// Binds to the shared RewardBasedVideoAd instance in place of the AdRewarded bound before.
+        /// Leaving the application is handled as a close, so it also notifies and reloads.
         /// </summary>
         public AdRewarded(string id, AdsEvents events, int timeToShow) : base(id, events, timeToShow) {
             rewardBasedVideo = RewardBasedVideoAd.Instance;
 
+            if (bound != null) {
+                rewardBasedVideo.OnAdFailedToLoad -= bound.onFailed;
+                rewardBasedVideo.OnAdLoaded -= bound.onLoaded;
+                rewardBasedVideo.OnAdOpening -= bound.onOpened;
+                rewardBasedVideo.OnAdRewarded -= bound.onRewarded;
+                rewardBasedVideo.OnAdClosed -= bound.onClosed;
+                rewardBasedVideo.OnAdLeavingApplication -= bound.onClosed;
+            }
+            bound = this;
+
             rewardBasedVideo.OnAdFailedToLoad += onFailed;
+            rewardBasedVideo.OnAdLoaded += onLoaded;
             rewardBasedVideo.OnAdOpening += onOpened;
             rewardBasedVideo.OnAdRewarded += onRewarded;
             rewardBasedVideo.OnAdClosed += onClosed;
@@ -44,7 +65,14 @@ namespace Ads {
                 rewardBasedVideo.Show ();
             } else {
 
+                _showWhenLoaded = true;
                 request ();
+            }
+        }
+
+        public void onLoaded(object sender, System.EventArgs args) {
+            if (_showWhenLoaded) {
+                _showWhenLoaded = false;
                 rewardBasedVideo.Show ();
             }
         }
@@ -88,6 +116,8 @@ namespace Ads {
         /// Notifies only and does not reload. The next load happens on the next show.
         /// </summary>
         public void onFailed(object sender, AdFailedToLoadEventArgs args) {
+            _showWhenLoaded = false;
+
             if (getEvents () != null)
                 if (getEvents ().onFailed != null)
                     getEvents ().onFailed ();

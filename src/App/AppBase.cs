@@ -61,7 +61,7 @@ namespace App {
         }
 
         string getIdOS(string android, string ios) {
-            return android;
+            return Application.platform == RuntimePlatform.IPhonePlayer ? ios : android;
         }
 
     }
